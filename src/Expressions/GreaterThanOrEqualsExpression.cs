@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+
+namespace Norritro.Modules.CriteriaBuilder.Expressions
+{
+    /// <summary>
+    /// True when the looked-up value is at or above the specified one.
+    /// </summary>
+    public class GreaterThanOrEqualsExpression : ScalarComparisonExpression
+    {
+        public const string OperationName = "greater than or equal to";
+
+        public static IOperationDescriptor Specification =>
+            new OperationDescriptor<GreaterThanOrEqualsExpression>(
+                            OperationName,
+                            type => type.IsNumeric() || type == typeof(DateTime)
+            );
+
+        public override string Operator => OperationName;
+
+        public GreaterThanOrEqualsExpression(
+            string attributeName,
+            string groupKey,
+            IReadOnlyList<object> parameterValues,
+            object value,
+            Type valueType = null
+        ) : base(attributeName, groupKey, parameterValues, value, valueType)
+        { }
+
+        protected override bool Compare(
+            object expected,
+            object actual
+        )
+        {
+            // If either side is not IComparable, the result is false rather than an exception.
+            if (expected is IComparable cExpect && actual is IComparable cActual)
+                return cActual.CompareTo(cExpect) >= 0;
+
+            return false;
+        }
+    }
+}
