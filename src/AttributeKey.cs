@@ -34,5 +34,13 @@ namespace Norritro.Modules.CriteriaBuilder
             return Group.Equals(other.Group, StringComparison.CurrentCultureIgnoreCase)
                     && Name.Equals(other.Name, StringComparison.CurrentCultureIgnoreCase);
         }
+
+        /// <summary>
+        /// Hashes the name alone, since a key with no group equals keys of any group.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return Name == null ? 0 : StringComparer.CurrentCultureIgnoreCase.GetHashCode(Name);
+        }
     }
 }

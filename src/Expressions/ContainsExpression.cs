@@ -36,7 +36,7 @@ namespace Norritro.Modules.CriteriaBuilder.Expressions
                 return false;
             
             // An empty expected string is found in any text, so it always matches.
-            return actualValue.IndexOf(expectedValue) >= 0;
+            return actualValue.IndexOf(expectedValue, StringComparison.Ordinal) >= 0;
         }
     }
 }

@@ -1,0 +1,8 @@
+namespace Norritro.Modules.CriteriaBuilder.Example
+{
+    public enum Level
+    {
+        Basic,
+        Gold
+    }
+}
