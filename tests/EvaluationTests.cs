@@ -1,5 +1,4 @@
 using Norritro.Modules.CriteriaBuilder.Expressions;
-using System;
 using Xunit;
 using static Norritro.Modules.CriteriaBuilder.Tests.Fixtures;
 

@@ -1,5 +1,4 @@
 using Norritro.Modules.CriteriaBuilder.Validation;
-using System;
 using System.Linq;
 using Xunit;
 
