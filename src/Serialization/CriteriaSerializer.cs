@@ -3,6 +3,7 @@ using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using Norritro.Modules.CriteriaBuilder.Expressions;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Norritro.Modules.CriteriaBuilder.Serialization
@@ -62,16 +63,21 @@ namespace Norritro.Modules.CriteriaBuilder.Serialization
             var operation = (string)token[OperatorProperty] ?? string.Empty;
             if (operation.Equals(AndExpression.OperationName, StringComparison.OrdinalIgnoreCase))
             {
-                return new AndExpression(token[OperandsProperty].Children<JObject>().Select(FromToken).ToList());
+                return new AndExpression(FromOperands(token));
             }
             if (operation.Equals(OrExpression.OperationName, StringComparison.OrdinalIgnoreCase))
             {
-                return new OrExpression(token[OperandsProperty].Children<JObject>().Select(FromToken).ToList());
+                return new OrExpression(FromOperands(token));
             }
 
             var operationType = _operationRegistry.OperationTypeByName(operation)
                 ?? throw new CriteriaSerializationException($"Unknown operator '{operation}'.");
             return (ICriteriaExpression)token.ToObject(operationType, _serializer);
+        }
+
+        private List<ICriteriaExpression> FromOperands(JObject token)
+        {
+            return token[OperandsProperty].Children<JObject>().Select(FromToken).ToList();
         }
     }
 }
